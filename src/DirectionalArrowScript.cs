@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class DirectionalArrowScript : MonoBehaviour {
+
+	public ParkingClliederScript pc;
+	public static bool exitP;
+	int teg;
+	// Use this for initialization
+	void Start () {
+		pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<ParkingClliederScript> ();
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+	
+		// Points the arrow at whichever target endPoint indexes, so endPoint must stay within
+		// newTarget's bounds.
+		teg = pc.endPoint;
+		transform.LookAt (pc.newTarget [teg].transform);
+		
+	}
+}

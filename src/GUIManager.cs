@@ -287,9 +287,8 @@ public class GUIManager : MonoBehaviour {
 		musicOff.SetActive (true);
 		musicOn.SetActive (false);
 		MusicManager.Instance.music.enabled = false;
-		// Writes "OnMusic", but startup reads "Music", which Awake resets to 1 anyway, so this
-		// choice is not kept across restarts.
-		PlayerPrefs.SetInt ("OnMusic", 0);
+		// Read by the level's Start; Awake resets it to 1 each time the menu loads.
+		PlayerPrefs.SetInt ("Music", 0);
 		PlayerPrefs.Save ();
 	}
 	public void OnMusicOnClicked ()
@@ -299,7 +298,7 @@ public class GUIManager : MonoBehaviour {
 		musicOff.SetActive (false);
 		musicOn.SetActive (true);
 		MusicManager.Instance.music.enabled = true;
-		PlayerPrefs.SetInt ("OnMusic", 1);
+		PlayerPrefs.SetInt ("Music", 1);
 		PlayerPrefs.Save ();
 	}
 	public void OnSoundOnClicked ()
@@ -307,6 +306,7 @@ public class GUIManager : MonoBehaviour {
 		SoundManger.Instance.playButtonSound1 ();
 		soundOn.SetActive (true);
 		soundOff.SetActive (false);
+		SoundManger.Instance.soundSource.enabled = true;
 		PlayerPrefs.SetInt ("OnSound",1);
 		PlayerPrefs.Save ();
 	}
@@ -315,6 +315,7 @@ public class GUIManager : MonoBehaviour {
 		SoundManger.Instance.playButtonSound2 ();
 		soundOn.SetActive (false);
 		soundOff.SetActive (true);
+		SoundManger.Instance.soundSource.enabled = false;
 		PlayerPrefs.SetInt ("OnSound", 0);
 		PlayerPrefs.Save ();
 	}

@@ -64,12 +64,9 @@ public class GameManger : MonoBehaviour
 	void Start () 
 	{
 		adkey = true;
-		// Start runs after Awake and resets the time to 60, so the per-level values above do not
-		// take effect.
-		time = 60;
 		Timer.text =string.Empty;
-		// Counts the clock down once at start; this first call takes 60 to 59, and
-		// waitforreduceTime then repeats it every second.
+		// Counts the clock down once at start; this first call takes the level's time down by one
+		// (50 to 49 in scene 2), and waitforreduceTime then repeats it every second.
 		reduceTime ();
 
 		if (PlayerPrefs.GetInt ("Music") == 0) {
@@ -78,6 +75,7 @@ public class GameManger : MonoBehaviour
 			MusicManager.Instance.music.enabled = true;
 			
 		}
+		SoundManger.Instance.soundSource.enabled = PlayerPrefs.GetInt ("OnSound") == 1;
 	}
 	
 	// Update is called once per frame

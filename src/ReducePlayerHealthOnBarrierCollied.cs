@@ -31,8 +31,8 @@ public class ReducePlayerHealthOnBarrierCollied : MonoBehaviour
             else
             {
                 Debug.Log("Player Cllieded with Barriers== " + coll.gameObject.tag);
-                // Only values above 5 are lowered, e.g. 12 → 7 → 2, then it stays at 2.
-                if (HealthBar.value > 5)
+                // Each hit costs 5; the slider holds the value at its minimum, e.g. 7 → 2 → 0.
+                if (HealthBar.value > 0)
                 {
                     HealthBar.value = HealthBar.value - 5;
                 }

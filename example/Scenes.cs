@@ -178,7 +178,6 @@ public static class Scenes
 		Make ("Arrow").AddComponent<DirectionalArrowScript> ();
 		SmoothFollowCS follow = Make ("Camera").AddComponent<SmoothFollowCS> ();
 		follow.target = player.transform;
-		follow.ready = true;
 		Make ("StartAppBackPlugin").AddComponent<StartAppBackPlugin> ();
 	}
 }

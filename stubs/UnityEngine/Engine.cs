@@ -86,7 +86,7 @@ namespace UnityEngine
 			Each ("FixedUpdate");
 			Each ("Update");
 			foreach (Routine routine in routines.ToArray ())
-				if (routine.due <= time + 1e-7 && routines.Contains (routine))
+				if (routine.due <= time + 1e-7)
 					Step (routine);
 			Each ("LateUpdate");
 			keysUp.Clear ();

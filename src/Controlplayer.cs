@@ -70,7 +70,7 @@ public class Controlplayer : MonoBehaviour {
 		// Front wheels turn up to 45 degrees either side of the body heading, for a wheel value
 		// between -1 and 1.
 		wheelFL.eulerAngles = new Vector3 (wheelFL.eulerAngles.x, transform.eulerAngles.y + (rotateValue * 45), 0);
-		wheelFR.eulerAngles = new Vector3 (wheelFL.eulerAngles.x, transform.eulerAngles.y + (rotateValue * 45), 0);
+		wheelFR.eulerAngles = new Vector3 (wheelFR.eulerAngles.x, transform.eulerAngles.y + (rotateValue * 45), 0);
 		// The body only yaws while speed is nonzero; reversing flips the sign so steering matches
 		// backing up. At 1.0 the turn rate is 75 degrees per second.
 		if (translation != 0f) {
@@ -110,9 +110,9 @@ public class Controlplayer : MonoBehaviour {
 			StartCoroutine (breakmaar ());
 		}
 		else {}
-		// Runs whenever translation is not negative, pedal or no pedal, so the car keeps coasting
+		// Runs while the pedal is up and translation is not negative, so the car keeps coasting
 		// at its last speed until the brake brings it to 0.
-		if (translation >=0){
+		if (!applyForce && translation >=0){
 			if(revrsDirction){
 				transform.Translate (new Vector3 (0.0f, 0.0f, -translation * Time.deltaTime));
 			}

@@ -279,7 +279,8 @@ public class GameManger : MonoBehaviour
 		Controlplayer.Instance.breaked = false;
 	}
 	/// <summary>
-	/// The forward and reverse buttons each show the other; a click picks the gear its label names.
+	/// The forward and reverse buttons each show the other; each names the gear the car is in, and a
+	/// click switches to the other.
 	/// </summary>
 	public void OnReverseClicked()
 	{

@@ -50,7 +50,7 @@ public class ParkingClliederScript : MonoBehaviour
         newTarget[endPoint].SetActive(true);
 
         // Car selection is here..
-        selectCar = Random.Range(0, PlayersCar.Length - 1);
+        selectCar = Random.Range(0, PlayersCar.Length);
 
         PlayersCar[selectCar].SetActive(true);
 
@@ -147,16 +147,16 @@ public class ParkingClliederScript : MonoBehaviour
                 // Cleared so this block does not run again on the next frame before the car is
                 // moved.
                 bot = top = left = right = false;
-                // For one check
-                GetComponent<Controlplayer>().wheelFL = WheelFL[selectCar].transform;
-                GetComponent<Controlplayer>().wheelFR = WheelFR[selectCar].transform;
 
                 // The car that just parked stays as an idle copy at its bay.
                 Instantiate(Idleplayer[selectCar], newTarget[endPoint].transform.position, newTarget[endPoint].transform.rotation);
 
                 // For Creating new game
-                selectCar = Random.Range(0, PlayersCar.Length - 1);
+                selectCar = Random.Range(0, PlayersCar.Length);
                 PlayersCar[selectCar].SetActive(true);
+                // For one check
+                GetComponent<Controlplayer>().wheelFL = WheelFL[selectCar].transform;
+                GetComponent<Controlplayer>().wheelFR = WheelFR[selectCar].transform;
 
                 startPoint = Random.Range(1, newTarget.Length - 1);
                 // Needs at least one unused index in 1..Length-2; the loop has no other way out.
@@ -180,9 +180,6 @@ public class ParkingClliederScript : MonoBehaviour
             else
             {
                 bot = top = left = right = false;
-                // For one check
-                GetComponent<Controlplayer>().wheelFL = WheelFL[selectCar].transform;
-                GetComponent<Controlplayer>().wheelFR = WheelFR[selectCar].transform;
 
                 // Side exit here
                 if (endPoint == 20) { }
@@ -193,8 +190,11 @@ public class ParkingClliederScript : MonoBehaviour
                 }
 
                 // For Creating new game
-                selectCar = Random.Range(0, PlayersCar.Length - 1);
+                selectCar = Random.Range(0, PlayersCar.Length);
                 PlayersCar[selectCar].SetActive(true);
+                // For one check
+                GetComponent<Controlplayer>().wheelFL = WheelFL[selectCar].transform;
+                GetComponent<Controlplayer>().wheelFR = WheelFR[selectCar].transform;
 
                 // The new car always starts at index 0.
                 startPoint = 0;

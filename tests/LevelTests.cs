@@ -89,6 +89,23 @@ public class LevelTests : Play
 	}
 
 	[Fact]
+	public void EveryCarTakesItsTurnAndSteersWithItsOwnWheels ()
+	{
+		bool lastCar = false;
+		for (int level = 0; level < 4; level++) {
+			EnterLevel (2);
+			for (int park = 0; park < 9; park++) {
+				if (park > 0)
+					Park ();
+				int car = System.Array.FindIndex (Parking.PlayersCar, c => c.activeSelf);
+				Assert.Same (Parking.WheelFL [car].transform, Controlplayer.Instance.wheelFL);
+				lastCar |= car == Parking.PlayersCar.Length - 1;
+			}
+		}
+		Assert.True (lastCar);
+	}
+
+	[Fact]
 	public void ThreeMarkersOrAMarkerLeftDoNotPark ()
 	{
 		EnterLevel (2);

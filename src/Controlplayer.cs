@@ -107,7 +107,7 @@ public class Controlplayer : MonoBehaviour {
 		else {}
 		if (breaked){
 			applyForce = false;
-			StartCoroutine (breakmaar ());
+			StartCoroutine (Brake ());
 		}
 		else {}
 		// Runs while the pedal is up and translation is not negative, so the car keeps coasting
@@ -151,7 +151,7 @@ public class Controlplayer : MonoBehaviour {
 	/// Started again every frame the brake is held, so several copies overlap and each takes 1 off
 	/// the speed after a quarter second.
 	/// </summary>
-	IEnumerator breakmaar()
+	IEnumerator Brake()
 	{
 		if(translation >= 0)
 		{

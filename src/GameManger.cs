@@ -249,7 +249,7 @@ public class GameManger : MonoBehaviour
 			click = 0;
 				}
 	}
-	IEnumerator HideMassageforUser()
+	IEnumerator HideMessageForUser()
 	{
 		yield return new WaitForSeconds (4.0f);
 	}

@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class RotateupDownScript : MonoBehaviour
 {
-    private float sp;                        //Speed
+    private float speed;
     public static bool exitpoint;           // Exit from car for player to move in car
     /// <summary>
     /// Static, so it points at whichever instance ran Start last.
@@ -16,7 +16,7 @@ public class RotateupDownScript : MonoBehaviour
     void Start()
     {
         updown = gameObject;
-        sp = 5;
+        speed = 5;
     }
 
     // Update is called once per frame

@@ -84,7 +84,7 @@ public class Controlplayer : MonoBehaviour {
 		}
 		if (applyForce) 
 		{
-			translation = translation + (1f*Speed);
+			translation = translation + Speed;
 			// Speed stays between 1 and 3 while the pedal is held, so holding the pedal with Speed
 			// at 0 still moves at 1 unit per second.
 			translation = Mathf.Clamp (translation, 1f, 3f);

@@ -4,7 +4,6 @@ public class DirectionalArrowScript : MonoBehaviour {
 
 	public ParkingClliederScript pc;
 	public static bool exitP;
-	int teg;
 	// Use this for initialization
 	void Start () {
 		pc = GameObject.FindGameObjectWithTag ("Player").GetComponent<ParkingClliederScript> ();
@@ -16,8 +15,7 @@ public class DirectionalArrowScript : MonoBehaviour {
 	
 		// Points the arrow at whichever target endPoint indexes, so endPoint must stay within
 		// newTarget's bounds.
-		teg = pc.endPoint;
-		transform.LookAt (pc.newTarget [teg].transform);
+		transform.LookAt (pc.newTarget [pc.endPoint].transform);
 		
 	}
 }

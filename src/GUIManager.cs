@@ -255,7 +255,7 @@ public class GUIManager : MonoBehaviour {
 	{
 		SoundManger.Instance.playButtonSound2 ();
 		level = levelNum;
-		CurrentStates = GUIManager.MainState.Loding;
+		CurrentStates = MainState.Loding;
 		StartCoroutine ("loadingScreen");
 		Debug.Log ("level Being load");
 		Time.timeScale = 1f;
@@ -270,7 +270,7 @@ public class GUIManager : MonoBehaviour {
 		Application.LoadLevelAsync (level);
 		PlayerPrefs.SetInt ("Level_" + level, 1);
 		PlayerPrefs.Save ();
-		instance.CurrentStates = GUIManager.MainState.Loding;
+		instance.CurrentStates = MainState.Loding;
 		Time.timeScale = 1f;
 	}
 	public void OnSharedClicked ()

@@ -175,7 +175,7 @@ public class GameManger : MonoBehaviour
 	{
 		SoundManger.Instance.playButtonSound2 ();
 		Application.LoadLevel ("MainManu");
-		Time.timeScale = 0f;;
+		Time.timeScale = 0f;
 		
 	}
 
@@ -186,7 +186,7 @@ public class GameManger : MonoBehaviour
 				// A completed level never fails on the clock.
 				if (LastState != MainState.Completed) {
 					if (time == 0) {
-						CurrentStates = GameManger.MainState.LvlFailed;
+						CurrentStates = MainState.LvlFailed;
 						Time.timeScale = 0f;
 					} else {
 						reduceTime ();
@@ -211,7 +211,7 @@ public class GameManger : MonoBehaviour
 				Timer.text = string.Empty + time;
 				StartCoroutine ("waitforreduceTime");
 			} else {
-				CurrentStates = GameManger.MainState.LvlFailed;
+				CurrentStates = MainState.LvlFailed;
 				Time.timeScale = 0f;
 			}
 			

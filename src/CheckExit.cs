@@ -24,7 +24,7 @@ public class CheckExit : MonoBehaviour
 		Debug.Log("------------"+ParkingClliederScript.count);
 		if (collider.transform.root.tag.Contains("Player")) {
 			outside = true;
-			RotateupDownScript.updown.transform.Rotate(new Vector3(0f, 0f, 0f));
+			RotateupDownScript.updown.transform.Rotate(Vector3.zero);
 		}
 	}
 	void OnTriggerStay(Collider collider)
@@ -40,7 +40,7 @@ public class CheckExit : MonoBehaviour
 	{
 		if (collider.transform.root.tag.Contains("Player")) {
 			outside = false;
-			RotateupDownScript.updown.transform.Rotate (new Vector3 (0f, 0f, 0f));
+			RotateupDownScript.updown.transform.Rotate (Vector3.zero);
 		}
 	}
 

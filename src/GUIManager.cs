@@ -34,7 +34,7 @@ public class GUIManager : MonoBehaviour {
 		instance = this;
 		// Keeps the screen awake and caps the frame rate at 60 while the menu is open.
 		Application.targetFrameRate = 60;
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// Level_2 is the first playable scene and is always unlocked; music and sound flags are
 		// also reset to on every time the menu loads.
 		PlayerPrefs.SetInt("Level_2",1);

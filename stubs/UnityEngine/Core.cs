@@ -27,6 +27,8 @@ namespace UnityEngine
 			this.z = z;
 		}
 
+		public static Vector3 zero { get { return new Vector3 (0f, 0f, 0f); } }
+
 		public static Vector3 forward { get { return new Vector3 (0f, 0f, 1f); } }
 
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
@@ -151,6 +153,11 @@ namespace UnityEngine
 	public static class Screen
 	{
 		public static int sleepTimeout;
+	}
+
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
 	}
 
 	public static class PlayerPrefs
